@@ -72,7 +72,7 @@ namespace menu_digital_sql.Controllers
         {
             var queryproductoscat = (from p in _context.producto_152
                          join c in _context.categoria_152 on p.id_producto_categoria equals c.id_categoria
-                         where p.precio != ""
+                         where p.precio != "" && p.precio != null
                          select new producto_categoria
                          {
                              estado = (int)p.estado,

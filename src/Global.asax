@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="menu_digital_sql.MvcApplication" Language="C#" %>
