@@ -12,24 +12,72 @@ setsid ./start.sh "$tmp/src" > "$tmp/log" 2>&1 &
 trap 'kill -- -$!; rm -rf "$tmp"' EXIT
 for i in $(seq 120); do curl -sf $url/ > /dev/null && break; sleep 1; done
 db() { sqlite3 "$tmp/src/App_Data/menudigital.db" "$1"; }
-admin() { curl -s $url/; }
+# Opens a page as a browser does, keeping cookies and following redirects; prints it, then its address.
+visit() { curl -sL -b "$tmp/cookies" -c "$tmp/cookies" -w '%{url_effective}' ${2:+-d "$2"} "$url/Home/$1"; }
+# Fills in the form on page $1 with the fields $2, each of which must be on the form, and sends it.
+submit() {
+    local form=$(visit "$1") f
+    for f in $(sed 's/=[^&]*//g; s/&/ /g' <<< "$2"); do grep -q "name=\"$f\"" <<< "$form" || return 1; done
+    visit "$(grep -o 'action="/Home/[^"]*' <<< "$form" | cut -d/ -f3)" "$2"
+}
+listed() { grep -q "$1" <<< "$page"; }
 passed=0 failed=0
-check() {
-    if eval "$2"; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
+result() {
+    if [ $? = 0 ]; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
 }
 
-# The admin list shows what the database holds: simple dishes, hidden ones, and each option of a
-# dish with options, which is not listed among the simple dishes.
+# The admin list shows what the database holds, with the links to each job: simple dishes, hidden
+# ones, and each option of a dish with options, which is not listed among the simple dishes.
 db "INSERT INTO producto_152 (titulo, descripcion, precio, estado, id_producto_categoria)
     VALUES ('Ceviche', 'De pescado', '25', 1, 1), ('Pizza', 'Familiar', NULL, 1, 2), ('Sopa', 'Criolla', '12', 0, 1);
     INSERT INTO sub_producto_152 (titulo_sub, precio_sub, estado_sub, id_sub_producto_producto)
     VALUES ('Grande', '40', 1, 2), ('Mediana', '30', 1, 2);"
-page=$(admin)
-check "admin list" 'grep -q "<td>Ceviche</td><td>De pescado</td><td>25</td><td>Entradas</td><td>Visible</td>" <<< "$page" &&
-    grep -q "<td>Pizza</td><td>Grande</td><td>40</td><td>Platos de fondo</td>" <<< "$page" &&
-    grep -q "<td>Pizza</td><td>Mediana</td><td>30</td><td>Platos de fondo</td>" <<< "$page" &&
-    grep -q "<td>Sopa</td><td>Criolla</td><td>12</td><td>Entradas</td><td>Oculto</td>" <<< "$page" &&
-    ! grep -q "<td>Pizza</td><td>Familiar</td>" <<< "$page"'
+page=$(visit Admin)
+listed "<td>Ceviche</td><td>De pescado</td><td>25</td><td>Entradas</td><td>Visible</td>" &&
+    listed "<td>Pizza</td><td>Grande</td><td>40</td><td>Platos de fondo</td>" &&
+    listed "<td>Pizza</td><td>Mediana</td><td>30</td><td>Platos de fondo</td>" &&
+    listed "<td>Sopa</td><td>Criolla</td><td>12</td><td>Entradas</td><td>Oculto</td>" &&
+    ! listed "<td>Pizza</td><td>Familiar</td>" && listed 'href="/Home/Editar_simple/1"' &&
+    listed 'href="/Home/EditarMultiple/1"' && listed 'href="/Home/Eliminar_simple/1?estado=0"' &&
+    listed 'href="/Home/Eliminar_simple/3?estado=1"'
+result "admin list"
+
+# A dish with an empty field is not saved and the answer goes back to the form.
+submit Agregar "titulo=Lomo&descripcion=Saltado&precio=30&id_categoria=2" | grep -q "Plato guardado" &&
+    submit Agregar "titulo=Flan&descripcion=Casero&precio=8&id_categoria=3" > /dev/null &&
+    page=$(visit Admin) && listed "<td>Lomo</td><td>Saltado</td><td>30</td><td>Platos de fondo</td>" &&
+    listed "<td>Flan</td><td>Casero</td><td>8</td><td>Postres</td>" &&
+    submit Agregar "titulo=Tarta&descripcion=&precio=9&id_categoria=3" | grep -qx "$url/Home/Agregar" &&
+    [ "$(db "SELECT count(*) FROM producto_152 WHERE titulo = 'Tarta'")" = 0 ]
+result "add a simple dish"
+
+submit AgregarMultiple "titulo=Pasta&descripcion=Italiana&id_categoria=2" > /dev/null &&
+    id=$(db "SELECT id_producto FROM producto_152 WHERE titulo = 'Pasta'") &&
+    visit Agregaritem | grep -q "name=\"id_sub_producto_producto\" value=\"$id\"" &&
+    submit Agregaritem "id_sub_producto_producto=$id&titulo_sub=Chica&precio_sub=20" > /dev/null &&
+    submit Agregaritem "id_sub_producto_producto=$id&titulo_sub=Doble&precio_sub=35" > /dev/null &&
+    page=$(visit Admin) && listed "<td>Pasta</td><td>Chica</td><td>20</td><td>Platos de fondo</td>" &&
+    listed "<td>Pasta</td><td>Doble</td><td>35</td>" &&
+    submit AgregarMultiple "titulo=&descripcion=Sin&id_categoria=2" | grep -qx "$url/Home/AgregarMultiple" &&
+    [ "$(db "SELECT count(*) FROM producto_152 WHERE descripcion = 'Sin'")" = 0 ]
+result "add a dish with options"
+
+# Editar gets the dish from Editar_simple; opened alone it goes back to the admin list.
+visit Editar_simple/1 | grep -q 'value="Ceviche"' &&
+    submit Editar_simple/1 "id_producto=1&titulo=Tiradito&descripcion=Picante&precio=28" > /dev/null &&
+    page=$(visit Admin) && listed "<td>Tiradito</td><td>Picante</td><td>28</td><td>Entradas</td>" &&
+    visit Editar | grep -qx "$url/"
+result "edit a simple dish"
+
+visit EditarMultiple/1 | grep -q 'value="Grande"' &&
+    submit EditarMultiple/1 "id_sub_producto=1&id_producto=2&titulo=Napolitana&descripcion=Familiar&titulo_sub=Gigante&precio_sub=45" > /dev/null &&
+    page=$(visit Admin) && listed "<td>Napolitana</td><td>Gigante</td><td>45</td>" &&
+    listed "<td>Napolitana</td><td>Mediana</td><td>30</td>"
+result "edit an option and its dish"
+
+visit "Eliminar_simple/1?estado=0" > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 0 ] &&
+    visit "Eliminar_simple/1?estado=1" > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 1 ]
+result "hide and show a dish"
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
