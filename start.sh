@@ -5,9 +5,10 @@ set -e
 cd "$(dirname "$0")"
 root=$(realpath "${1:-src}")
 port=${PORT:-8080}
+fastcgi=$((port + 1))
 [ -f "$root/App_Data/menudigital.db" ] || sqlite3 "$root/App_Data/menudigital.db" < "$root/App_Data/schema.sql"
 conf=$(mktemp)
-sed "s|PORT|$port|; s|FASTCGI|$((port + 1))|; s|ROOT|$root|" nginx.conf > "$conf"
+sed "s|PORT|$port|; s|FASTCGI|$fastcgi|; s|ROOT|$root|" nginx.conf > "$conf"
 trap 'rm -f "$conf"; kill 0' EXIT
-fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$((port + 1)) &
+fastcgi-mono-server4 /applications=/:"$root" /socket=tcp:127.0.0.1:$fastcgi &
 nginx -c "$conf" -g "daemon off; pid $conf.pid;"
