@@ -1,5 +1,5 @@
 // Stand-in for System.Web.Optimization (Microsoft.AspNet.Web.Optimization is not served):
-// only what BundleConfig and the start call. BundleConfig registers no bundles, so none are served.
+// only what BundleConfig and the start call.
 namespace System.Web.Optimization
 {
     public class BundleCollection

@@ -1,6 +1,5 @@
-// Stand-in for the SQL Server database that the code was written for, which does not run here:
-// an Entity Framework provider that has EF's own SQL Server provider write the T-SQL, changes the
-// few forms that SQLite lacks, and runs it on a SQLite file through Mono.Data.Sqlite.
+// Stand-in for SQL Server, which does not run here: EF's SQL Server provider writes the T-SQL,
+// and it runs on a SQLite file through Mono.Data.Sqlite.
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;

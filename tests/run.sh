@@ -1,6 +1,5 @@
 #!/bin/bash
-# Builds the program, starts it with start.sh on a copy of src/ with a fresh database, drives each
-# job over HTTP as a browser does and reads the result back from the admin list or the database.
+# Builds, runs start.sh on a copy of src/ with a fresh database and drives each job over HTTP.
 cd "$(dirname "$0")/.."
 dotnet build src -v q -nologo || exit 1
 tmp=$(mktemp -d)
@@ -26,8 +25,7 @@ result() {
     if [ $? = 0 ]; then passed=$((passed + 1)); else failed=$((failed + 1)); echo "FAIL: $1"; fi
 }
 
-# The admin list shows what the database holds, with the links to each job: simple dishes, hidden
-# ones, and each option of a dish with options, which is not listed among the simple dishes.
+# The admin list: simple dishes, hidden ones, and each option of a dish with options, not listed as simple.
 db "INSERT INTO producto_152 (titulo, descripcion, precio, estado, id_producto_categoria)
     VALUES ('Ceviche', 'De pescado', '25', 1, 1), ('Pizza', 'Familiar', NULL, 1, 2), ('Sopa', 'Criolla', '12', 0, 1);
     INSERT INTO sub_producto_152 (titulo_sub, precio_sub, estado_sub, id_sub_producto_producto)
