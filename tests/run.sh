@@ -13,11 +13,12 @@ for i in $(seq 120); do curl -sf $url/ > /dev/null && break; sleep 1; done
 db() { sqlite3 "$tmp/src/App_Data/menudigital.db" "$1"; }
 # Opens a page as a browser does, keeping cookies and following redirects; prints it, then its address.
 visit() { curl -sL -b "$tmp/cookies" -c "$tmp/cookies" -w '%{url_effective}' ${2:+-d "$2"} "$url/Home/$1"; }
-# Fills in the form on page $1 with the fields $2, each of which must be on the form, and sends it.
+# Sends the first form on page $1 with its anti-forgery token and the fields $2, each of which must be on it.
 submit() {
     local form=$(visit "$1") f
     for f in $(sed 's/=[^&]*//g; s/&/ /g' <<< "$2"); do grep -q "name=\"$f\"" <<< "$form" || return 1; done
-    visit "$(grep -o 'action="/Home/[^"]*' <<< "$form" | cut -d/ -f3)" "$2"
+    visit "$(grep -om1 'action="/Home/[^"]*' <<< "$form" | cut -d/ -f3-)" \
+        "$2&__RequestVerificationToken=$(grep -om1 'Token" type="hidden" value="[^"]*' <<< "$form" | cut -d'"' -f5)"
 }
 listed() { grep -q "$1" <<< "$page"; }
 passed=0 failed=0
@@ -36,8 +37,8 @@ listed "<td>Ceviche</td><td>De pescado</td><td>25</td><td>Entradas</td><td>Visib
     listed "<td>Pizza</td><td>Mediana</td><td>30</td><td>Platos de fondo</td>" &&
     listed "<td>Sopa</td><td>Criolla</td><td>12</td><td>Entradas</td><td>Oculto</td>" &&
     ! listed "<td>Pizza</td><td>Familiar</td>" && listed 'href="/Home/Editar_simple/1"' &&
-    listed 'href="/Home/EditarMultiple/1"' && listed 'href="/Home/Eliminar_simple/1?estado=0"' &&
-    listed 'href="/Home/Eliminar_simple/3?estado=1"'
+    listed 'href="/Home/EditarMultiple/1"' && listed 'action="/Home/Eliminar_simple/1?estado=0"' &&
+    listed 'action="/Home/Eliminar_simple/3?estado=1"'
 result "admin list"
 
 # A dish with an empty field is not saved and the answer goes back to the form.
@@ -64,7 +65,8 @@ result "add a dish with options"
 visit Editar_simple/1 | grep -q 'value="Ceviche"' &&
     submit Editar_simple/1 "id_producto=1&titulo=Tiradito&descripcion=Picante&precio=28" > /dev/null &&
     page=$(visit Admin) && listed "<td>Tiradito</td><td>Picante</td><td>28</td><td>Entradas</td>" &&
-    visit Editar | grep -qx "$url/"
+    visit Editar | grep -qx "$url/" && visit ActualizarProducto "id_producto=1&titulo=Otro" > /dev/null &&
+    [ "$(db "SELECT titulo FROM producto_152 WHERE id_producto = 1")" = Tiradito ]
 result "edit a simple dish"
 
 visit EditarMultiple/1 | grep -q 'value="Grande"' &&
@@ -73,8 +75,10 @@ visit EditarMultiple/1 | grep -q 'value="Grande"' &&
     listed "<td>Napolitana</td><td>Mediana</td><td>30</td>"
 result "edit an option and its dish"
 
-visit "Eliminar_simple/1?estado=0" > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 0 ] &&
-    visit "Eliminar_simple/1?estado=1" > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 1 ]
+# The first form on the admin list hides or shows the first dish; a plain link changes nothing.
+submit Admin > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 0 ] &&
+    submit Admin > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 1 ] &&
+    visit "Eliminar_simple/1?estado=0" > /dev/null && [ "$(db "SELECT estado FROM producto_152 WHERE id_producto = 1")" = 1 ]
 result "hide and show a dish"
 
 echo "$passed passed, $failed failed"

@@ -108,7 +108,8 @@ namespace menu_digital_sql.Controllers
             return View(obj);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
 		public ActionResult Eliminar_simple(int id, int estado)
         {
         	producto_152 p = _context.producto_152.FirstOrDefault(x => x.id_producto==id);
@@ -118,6 +119,7 @@ namespace menu_digital_sql.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult ActualizarProducto(producto_152 p)
         {
             var query = _context.producto_152.FirstOrDefault(x => x.id_producto == p.id_producto);
@@ -130,6 +132,7 @@ namespace menu_digital_sql.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult ActualizarProductoMultiple(int id_sub_producto, string titulo, string descripcion, string titulo_sub, string precio_sub, int id_producto)
         {
             var query2 = _context.sub_producto_152.FirstOrDefault(x => x.id_sub_producto == id_sub_producto);
