@@ -50,11 +50,11 @@ submit Agregar "titulo=Lomo&descripcion=Saltado&precio=30&id_categoria=2" | grep
     [ "$(db "SELECT count(*) FROM producto_152 WHERE titulo = 'Tarta'")" = 0 ]
 result "add a simple dish"
 
-submit AgregarMultiple "titulo=Pasta&descripcion=Italiana&id_categoria=2" > /dev/null &&
+page=$(submit AgregarMultiple "titulo=Pasta&descripcion=Italiana&id_categoria=2") &&
     id=$(db "SELECT id_producto FROM producto_152 WHERE titulo = 'Pasta'") &&
-    visit Agregaritem | grep -q "name=\"id_sub_producto_producto\" value=\"$id\"" &&
-    submit Agregaritem "id_sub_producto_producto=$id&titulo_sub=Chica&precio_sub=20" > /dev/null &&
-    submit Agregaritem "id_sub_producto_producto=$id&titulo_sub=Doble&precio_sub=35" > /dev/null &&
+    listed "name=\"id_sub_producto_producto\" value=\"$id\"" &&
+    submit Agregaritem/$id "id_sub_producto_producto=$id&titulo_sub=Chica&precio_sub=20" > /dev/null &&
+    submit Agregaritem/$id "id_sub_producto_producto=$id&titulo_sub=Doble&precio_sub=35" > /dev/null &&
     page=$(visit Admin) && listed "<td>Pasta</td><td>Chica</td><td>20</td><td>Platos de fondo</td>" &&
     listed "<td>Pasta</td><td>Doble</td><td>35</td>" &&
     submit AgregarMultiple "titulo=&descripcion=Sin&id_categoria=2" | grep -qx "$url/Home/AgregarMultiple" &&

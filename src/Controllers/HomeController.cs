@@ -211,14 +211,15 @@ namespace menu_digital_sql.Controllers
             p.id_producto_categoria = pc.id_categoria;
             _context.producto_152.Add(p);
             _context.SaveChanges();   
+            pc.id_producto = p.id_producto;
     		}
     		
-            return RedirectToAction("Agregaritem");
+            return RedirectToAction("Agregaritem", new { id = pc.id_producto });
         }
 
-        public ActionResult Agregaritem()
+        public ActionResult Agregaritem(int id)
         {
-            var query = _context.producto_152.OrderByDescending(s => s.id_producto);
+            var query = _context.producto_152.Where(s => s.id_producto == id);
 
             return View(query.First());
         }
@@ -234,7 +235,7 @@ namespace menu_digital_sql.Controllers
                  _context.sub_producto_152.Add(p);
                  _context.SaveChanges();
                 
-                 return RedirectToAction("Agregaritem");
+                 return RedirectToAction("Agregaritem", new { id = p.id_sub_producto_producto });
                 
         }
 
