@@ -239,5 +239,11 @@ namespace menu_digital_sql.Controllers
                 
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _context.Dispose();
+            base.Dispose(disposing);
+        }
 	}
 }
