@@ -52,8 +52,6 @@ namespace menu_digital_sql.Controllers
 
 
 
-            List<producto_categoria> list = new List<producto_categoria>();
-            List<producto_multiple> menu2 = new List<producto_multiple>();
             var obj = new platos();
             obj.simple = queryproductoscat.ToList();
             obj.multiple = querymultiple.ToList();
@@ -100,8 +98,6 @@ namespace menu_digital_sql.Controllers
                              titulo_sub=s.titulo_sub
                          });
 
-            List<producto_categoria> list = new List<producto_categoria>();
-            List<producto_multiple> menu2 = new List<producto_multiple>();
             var obj = new platos();
             obj.simple = queryproductoscat.ToList();
             obj.multiple = querymultiple.ToList();
