@@ -7,8 +7,8 @@ namespace menu_digital_sql.Models
 
 
         /// <summary>
-        /// producto_categoria and producto_multiple are used as shown; their shape is defined
-        /// elsewhere.
+        /// The dishes for a page: simple holds simple dishes with their category, multiple one row
+        /// per option of a dish with options.
         /// </summary>
         public List<producto_categoria> simple { get; set; }
         public List<producto_multiple> multiple { get; set; }
