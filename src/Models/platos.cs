@@ -7,7 +7,7 @@ namespace menu_digital_sql.Models
 
 
         /// <summary>
-        /// The dishes for a page: simple holds simple dishes with their category, multiple one row
+        /// The dishes for a page: simple holds dishes with their category, multiple one row
         /// per option of a dish with options.
         /// </summary>
         public List<producto_categoria> simple { get; set; }
